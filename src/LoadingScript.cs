@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class LoadingScript : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		GameManager.HideBanner();		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	public void showInterStitial() {
+		GameManager.ShowInterStitial();
+		
+		// Invoke uses scaled time, so the next scene waits if timeScale is 0.
+		Invoke("NextScene",0.02f);
+	}
+
+	public void NextScene()
+	{
+		Debug.Log("LOAD NEXT WSCENE"+GameManager.nextLevelname);
+		Application.LoadLevel(GameManager.nextLevelname);
+	}
+	
+	/// <summary>
+	/// Brings the banner back once the loading scene is gone.
+	/// </summary>
+	void OnDestroy()
+	{	GameManager.ShowBanner();	
+	}
+}
