@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TermOfUse : MonoBehaviour {
+	/// <summary>
+	/// Closes the popup this sits on.
+	/// </summary>
+	public void ClosePopup()
+	{
+		gameObject.SetActive(false);
+	}
+}
