@@ -7,8 +7,6 @@ public class KitchenTests : GameTest {
 
 	public KitchenTests() { kitchen = new Kitchen(); }
 
-	GameObject[] Doughs() { return kitchen.tray.PizzaGroup.Cast<Transform>().Select(t => t.gameObject).ToArray(); }
-
 	static void DragTo(GameObject thing, Vector3 to, int frames = 2) {
 		Host.Mouse(thing.transform.position, true);
 		Host.Frame();
@@ -19,7 +17,7 @@ public class KitchenTests : GameTest {
 	[Fact]
 	public void DoughDraggedOntoAnOvenIsBakedAndGivenBack() {
 		Host.Click(kitchen.tray.gameObject);
-		GameObject dough = Doughs().Single();
+		GameObject dough = kitchen.Doughs().Single();
 		dough.GetComponent<AnimationSetValue>().setStageValue(2);
 		Bep oven = kitchen.oven1;
 

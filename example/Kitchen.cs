@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -32,6 +33,8 @@ public class Kitchen {
 		tray.poCake2 = Put<Transform>("poCake2", -1, -2, 0);
 		tray._au = new AudioClip { name = "pop" };
 	}
+
+	public GameObject[] Doughs() { return tray.PizzaGroup.Cast<Transform>().Select(t => t.gameObject).ToArray(); }
 
 	static GameObject Hidden(string name) {
 		GameObject g = new GameObject(name);
