@@ -9,11 +9,11 @@ public class BannerControl : MonoBehaviour {
 		// These are independent checks, so several flags can fire together. DialogExitAddon reads
 		// showBanner.
 		if(showBanner)
-			GameManager.ShowBanner();
+			MyAdsManager.ShowBanner();
 			if(hideBanner)
-			GameManager.HideBanner();
+			MyAdsManager.HideBanner();
 			if(showInterstitial)
-			GameManager.ShowInterStitial();
+			MyAdsManager.ShowInterStitial();
 	}
 	
 	// Update is called once per frame

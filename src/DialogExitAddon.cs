@@ -28,7 +28,7 @@ public class DialogExitAddon : MonoBehaviour {
 		
 		if(bc!= null && bc.showBanner )
 		{
-			GameManager.HideBanner();
+			MyAdsManager.HideBanner();
 		}
 		 // At timeScale 0, WaitForSeconds stalls and Drag ignores dragging. Update still reads
 		 // Escape.
@@ -48,7 +48,7 @@ public class DialogExitAddon : MonoBehaviour {
 	{
 		if(bc!=null && bc.showBanner)
 		{
-			GameManager.ShowBanner();
+			MyAdsManager.ShowBanner();
 		}
 		Time.timeScale = 1;
          AudioListener.pause = false;

@@ -97,7 +97,7 @@ public class GameManager : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		HideBanner();
+		MyAdsManager.HideBanner();
 	}
 	
 	public void changeBackGround(int ID) {
@@ -115,7 +115,7 @@ public class GameManager : MonoBehaviour {
 		nextLevelname = nameLevel;
 		
 		// While fewer than four ads have been shown, every load goes through the Loading scene.
-		if (numAdsShow < 4) {
+		if (MyAdsManager.GetNumAdsShow() < 4) {
 			Application.LoadLevel ("Loading");
 		} else {
 			Application.LoadLevel (nextLevelname);
@@ -148,10 +148,6 @@ public class GameManager : MonoBehaviour {
 	
 	public GameObject QuitDialog;
 	 
-	/// <summary>
-	/// All ad display from BannerControl, LoadingScript and DialogExitAddon goes through these
-	/// three methods.
-	/// </summary>
 	public static void ShowBanner()
 	{
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class LoadingScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		GameManager.HideBanner();		
+		MyAdsManager.HideBanner();		
 	}
 	
 	// Update is called once per frame
@@ -11,7 +11,7 @@ public class LoadingScript : MonoBehaviour {
 	}
 	
 	public void showInterStitial() {
-		GameManager.ShowInterStitial();
+		MyAdsManager.ShowInterStitial();
 		
 		// Invoke uses scaled time, so the next scene waits if timeScale is 0.
 		Invoke("NextScene",0.02f);
@@ -27,6 +27,6 @@ public class LoadingScript : MonoBehaviour {
 	/// Brings the banner back once the loading scene is gone.
 	/// </summary>
 	void OnDestroy()
-	{	GameManager.ShowBanner();	
+	{	MyAdsManager.ShowBanner();	
 	}
 }
