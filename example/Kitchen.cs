@@ -17,7 +17,7 @@ public class Kitchen {
 		hints.hintGuest = Hidden("HintGuest");
 		oven1 = Oven("Bep1", -2);
 		oven2 = Oven("Bep2", 2);
-		bin = Put<thungrac>("ThungRac", 5, -2, 2);
+		bin = Put<thungrac>("ThungRac", 5, -2, 3);
 		bin._au = new AudioClip { name = "trash" };
 
 		GameObject dough = Host.Prefab("Pizza");

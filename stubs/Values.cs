@@ -78,7 +78,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch {
 		public TouchPhase phase;

@@ -1,4 +1,3 @@
-using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
@@ -10,10 +9,6 @@ public class FlowTests : GameTest {
 		Host.Level("Loading", Scenes.Loading);
 	}
 
-	static BannerView Banner() {
-		return (BannerView)typeof(MyAdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-	}
-
 	static void ShowInterstitials(int count) {
 		for (int i = 0; i < count; i++)
 			MyAdsManager.ShowInterStitial();
@@ -21,8 +16,7 @@ public class FlowTests : GameTest {
 
 	[Fact]
 	public void ReplayButtonLoadsPlayThroughTheLoadingScreen() {
-		Make<BoxCollider2D>("Replay").gameObject.AddComponent<ReplayGameButton>();
-		Host.Click(GameObject.Find("Replay"));
+		Host.Click(Clickable<ReplayGameButton>("Replay").gameObject);
 		Assert.Equal(0, GameManager.level);
 		Assert.Equal("Play", GameManager.nextLevelname);
 		Assert.Equal("Loading", Application.loadedLevelName);

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +26,21 @@ public abstract class GameTest {
 		GameObject g = new GameObject(name);
 		g.transform.position = new Vector3(x, y, z);
 		return g.AddComponent<T>();
+	}
+
+	/// <summary>A component on an object with a collider, for the mouse to click.</summary>
+	protected static T Clickable<T>(string name, float x = 0, float y = 0) where T : Component, new() {
+		return Make<BoxCollider2D>(name, x, y).gameObject.AddComponent<T>();
+	}
+
+	protected static Transform Point(string name, float x, float y) {
+		GameObject g = new GameObject(name);
+		g.transform.position = new Vector3(x, y, 0);
+		return g.transform;
+	}
+
+	protected static BannerView Banner() {
+		return (BannerView)typeof(MyAdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 	}
 
 	protected static int Stage(Component c) { return c.GetComponent<Animator>().GetInteger("stage"); }
