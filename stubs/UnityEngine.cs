@@ -91,9 +91,9 @@ namespace UnityEngine {
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public void SendMessage(string methodName) {
+		public void SendMessage(string methodName, object value = null) {
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
-				Host.Send(b, methodName);
+				Host.Send(b, methodName, value);
 		}
 		public static GameObject Find(string name) { return Host.Live().FirstOrDefault(g => g.name == name); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Live().Where(g => g.tag == tag).ToArray(); }
