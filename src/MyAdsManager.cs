@@ -100,8 +100,9 @@ public class MyAdsManager : MonoBehaviour {
 	}
 		
 	public void HandleInterstitialClosed(object sender, EventArgs args) {
-		// A shown interstitial can't be shown again, so a new one is created, hooked and loaded
-		// for the next request.
+		// A shown interstitial can't be shown again, so it is destroyed and a new one is created,
+		// hooked and loaded for the next request.
+		interstitial.Destroy ();
 		interstitial = new InterstitialAd (INTERSTITITALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest iRequest = new AdRequest.Builder().Build();

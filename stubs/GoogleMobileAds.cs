@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api), an ad service: no network. A banner
 // remembers whether it is shown; LoadAd makes an interstitial loaded; Show shows it once and raises
-// OnAdClosed, as the user closing it would.
+// OnAdClosed, as the user closing it would; Destroy unloads it.
 using System;
 
 namespace GoogleMobileAds.Api {
@@ -37,5 +37,6 @@ namespace GoogleMobileAds.Api {
 			if (OnAdClosed != null)
 				OnAdClosed(this, EventArgs.Empty);
 		}
+		public void Destroy() { loaded = false; }
 	}
 }
