@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 to 8: levels, the loading screen and the ads.</summary>
+/// <summary>Levels, the loading screen and the ads.</summary>
 public class FlowTests : GameTest {
 	public FlowTests() {
 		Scenes.Kept();

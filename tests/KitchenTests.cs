@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the tray, the ovens and the bin of the "Play" level.</summary>
+/// <summary>The tray, the ovens and the bin of the "Play" level.</summary>
 public class KitchenTests : GameTest {
 	Kitchen kitchen;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9, 10, 12 and 13: the quit dialog, the sound, links and buttons.</summary>
+/// <summary>The quit dialog, the sound, links and buttons.</summary>
 public class MenuTests : GameTest {
 	public MenuTests() { Scenes.Kept(); }
 

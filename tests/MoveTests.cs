@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4 and 5: dragging a proxy, and swipes.</summary>
+/// <summary>Dragging a proxy, and swipes.</summary>
 public class MoveTests : GameTest {
 	Drag2 handle;
 	GameObject thing;

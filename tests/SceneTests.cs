@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 and 14: scene changes, and the animation and scene helpers.</summary>
+/// <summary>Scene changes, and the animation and scene helpers.</summary>
 public class SceneTests : GameTest {
 	nextScene Next(bool autoPlay, float delay) {
 		nextScene next = Clickable<nextScene>("Next");
