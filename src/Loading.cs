@@ -57,7 +57,7 @@ public class Loading : MonoBehaviour {
 	{
 		canvasPause.SetActive (true);
 		// The animation is slowed to fit the wait, e.g. a loadTime of 5 gives a speed of 0.4.
-		float animationShow = 2f / (float)loadTime;
+		float animationShow = 2f / loadTime;
 
 		Debug.Log ("animationShow " + animationShow);
 		GameObject.Find ("Loading1").GetComponent<Animator> ().speed = animationShow;
@@ -89,7 +89,7 @@ public class Loading : MonoBehaviour {
 	void docase2()
 	{
 		
-		float animationShow = 2f / (float)loadTime;
+		float animationShow = 2f / loadTime;
 		GameObject.Find ("Loading1").GetComponent<Animator> ().speed = animationShow;
 		GameObject.Find ("Loading1").GetComponent<Animator> ().enabled = true;
 
