@@ -22,7 +22,7 @@ public class Bot : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown ()
 	{
-		int temp =0;
+		int count =0;
 		banhs = new List<GameObject>();
 		foreach (Transform child in PizzaGroup) {
 			banhs.Add (child.gameObject);
@@ -30,15 +30,15 @@ public class Bot : MonoBehaviour {
 			int stage =ani.GetInteger("stage");
 			if(child.gameObject.activeSelf && (stage >= 0 && stage < 3))
 			{
-				temp ++;
+				count ++;
 			}
 		}
-		Debug.Log("I count" + temp);
-		if (temp == 0) {
+		Debug.Log("I count" + count);
+		if (count == 0) {
 					MakeChild(PizzaObject,poCake1.position,Quaternion.identity);
 					if(GameManager.DEMOMODE)
 				GUImanager.showHintKem();
-		} else if(temp == 1 ) {
+		} else if(count == 1 ) {
 			      
 			foreach(GameObject b in banhs)
 			{

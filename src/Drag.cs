@@ -134,11 +134,11 @@ public class Drag : MonoBehaviour {
 			{
 			
 				onMove = false;
-				Vector3 temp = new Vector3 (
+				Vector3 mousePoint = new Vector3 (
 					Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 				Vector3 objPos = 
 					Camera.main.ScreenToWorldPoint (
-						temp) + offset;
+						mousePoint) + offset;
 				transform.position = objPos; 
 			}
 			else

@@ -88,11 +88,11 @@ public class Drag2 : MonoBehaviour {
 			if(!onDestroy)
 			{
 				onMove = false;
-				Vector3 temp = new Vector3 (
+				Vector3 mousePoint = new Vector3 (
 					Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 				Vector3 objPos = 
 					Camera.main.ScreenToWorldPoint (
-						temp) + offset;
+						mousePoint) + offset;
 				thing.transform.position = objPos; 
 			}
 			else

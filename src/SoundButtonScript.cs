@@ -19,8 +19,8 @@ public class SoundButtonScript : MonoBehaviour {
 		render = GetComponent<SpriteRenderer>();
 		
 		// A missing key reads as 0, which is SOUND_ON, so sound is on at first launch.
-		int done = PlayerPrefs.GetInt("Sound");
-		if(done==SOUND_ON)
+		int sound = PlayerPrefs.GetInt("Sound");
+		if(sound==SOUND_ON)
 		{
 			TurnOnSound();
 		}
